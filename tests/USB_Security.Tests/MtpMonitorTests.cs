@@ -1,0 +1,35 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace USB_Security.Tests
+{
+    public class MtpMonitorTests : ProgramTest
+    {
+        [Fact]
+        public void PluggedDevices_BecomeRowsOfTheNewDeviceGrid_AndLeaveWhenUnplugged()
+        {
+            SaveAllowList(Allowed(NewStick, "ReadOnly"));
+            const string other = @"USB\VID_1234&PID_5678\0001";
+
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                Plug(NewStick, "Samsung Flash Drive");
+                Plug(other, "USB Input Device");
+
+                Assert.True(Pump(() => form.dt_New.Rows.Count == 2));
+                Assert.Equal(new object[] { true, "ReadOnly" }, new[] { form.dt_New.Rows[0]["Allow"], form.dt_New.Rows[0]["Access"] });
+                Assert.Equal(new object[] { false, "None" }, new[] { form.dt_New.Rows[1]["Allow"], form.dt_New.Rows[1]["Access"] });
+                Assert.True(Pump(() => Find<DataGridView>(form, "DGV_New").Rows.Count == 2));
+
+                File.WriteAllLines(deviceFile, File.ReadAllLines(deviceFile).Where(l => !l.StartsWith(NewStick)));
+                Assert.True(Pump(() => form.dt_New.Rows.Count == 1));
+                Assert.Equal(new[] { other }, DeviceIds(form.dt_New));
+                form.Close();
+            }
+        }
+    }
+}
