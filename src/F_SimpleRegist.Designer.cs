@@ -427,6 +427,7 @@ namespace USB_Security
             this.DGV_Device.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
             this.DGV_Device.Size = new System.Drawing.Size(959, 319);
             this.DGV_Device.TabIndex = 11;
+            this.DGV_Device.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.DGV_Device_CellValueChanged);
             this.DGV_Device.CurrentCellDirtyStateChanged += new System.EventHandler(this.DGV_Device_CurrentCellDirtyStateChanged);
             // 
             // DGV_Device_Name

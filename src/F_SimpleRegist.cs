@@ -53,6 +53,7 @@ namespace USB_Security
 
         private void DGV_Device_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
+            DGV_Device_CellValueChanged(e);
         }
         /// <summary>
         /// Keeps lst_whiteDeviceId, lst_ReadOnlyId and up.AllowList in step with one edited row,

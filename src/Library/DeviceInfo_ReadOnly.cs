@@ -29,8 +29,7 @@ namespace USB_Security.Library
 
             if (success)
             {
-                // The success message speaks of read-only even when the attribute was cleared.
-                MessageBox.Show($"디스크 {diskIndex}를 성공적으로 읽기 전용으로 설정했습니다.");
+                MessageBox.Show(isReadOnly ? $"디스크 {diskIndex}를 성공적으로 읽기 전용으로 설정했습니다." : $"디스크 {diskIndex}의 읽기 전용을 성공적으로 해제했습니다.");
             }
             else
             {

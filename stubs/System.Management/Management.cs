@@ -201,6 +201,8 @@ namespace System.Management
                     Dictionary<string, string[]> other = creation ? before : now;
                     foreach (string[] device in changed.Values.Where(d => !other.ContainsKey(d[0])).ToList())
                     {
+                        if (stopped.WaitOne(0))
+                            return;
                         var target = new ManagementBaseObject(ManagementBaseObject.PnPEntity(device));
                         var newEvent = new ManagementBaseObject(new Dictionary<string, object> { { "TargetInstance", target } });
                         EventArrived?.Invoke(this, new EventArrivedEventArgs(newEvent));

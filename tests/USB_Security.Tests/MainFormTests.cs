@@ -14,8 +14,8 @@ namespace USB_Security.Tests
             SaveAllowList(Allowed(Mouse, "FullAccess"));
 
             using (new MessageBoxes())
-            using (MainForm form = new MainForm())
             {
+                MainForm form = Start();
                 form.Show();
 
                 Assert.True(Common.isTableExist("UsbDevice"));
@@ -32,8 +32,8 @@ namespace USB_Security.Tests
         public void LoadPolicy_TakesTheDatabaseListOnlyWhenJsonHoldsFewerDevices()
         {
             using (MessageBoxes boxes = new MessageBoxes())
-            using (new MainForm())
             {
+                Start();
                 Common.ExecuteQuery(Allowed(Mouse, "FullAccess").GetInsertTr());
                 Common.ExecuteQuery(Allowed(StickUsb, "FullAccess").GetInsertTr());
 
@@ -52,8 +52,8 @@ namespace USB_Security.Tests
         public void SaveButton_StoresTheFolderInTheTableAndInMemory()
         {
             using (MessageBoxes boxes = new MessageBoxes())
-            using (MainForm form = new MainForm())
             {
+                MainForm form = Start();
                 form.Show();
                 string folder = Directory.CreateDirectory(Path.Combine(dir, "policy")).FullName;
 
@@ -70,8 +70,8 @@ namespace USB_Security.Tests
         public void SaveButton_StoresAMissingFolderOnlyOnYes_AndAnEmptyBoxMeansTheDefaultFolder()
         {
             using (MessageBoxes boxes = new MessageBoxes())
-            using (MainForm form = new MainForm())
             {
+                MainForm form = Start();
                 form.Show();
                 TextBox box = Find<TextBox>(form, "TB_LogPath");
                 Button save = Find<Button>(form, "Btn_SaveLogPath");

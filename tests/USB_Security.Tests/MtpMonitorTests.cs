@@ -14,8 +14,8 @@ namespace USB_Security.Tests
             const string other = @"USB\VID_1234&PID_5678\0001";
 
             using (MessageBoxes boxes = new MessageBoxes())
-            using (MainForm form = new MainForm())
             {
+                MainForm form = Start();
                 form.Show();
                 Plug(NewStick, "Samsung Flash Drive");
                 Plug(other, "USB Input Device");
@@ -28,7 +28,7 @@ namespace USB_Security.Tests
                 File.WriteAllLines(deviceFile, File.ReadAllLines(deviceFile).Where(l => !l.StartsWith(NewStick)));
                 Assert.True(Pump(() => form.dt_New.Rows.Count == 1));
                 Assert.Equal(new[] { other }, DeviceIds(form.dt_New));
-                form.Close();
+                Assert.True(Pump(() => boxes.Texts.Contains("장치 연결 해제됨!\n\nSamsung Flash Drive")));
             }
         }
     }

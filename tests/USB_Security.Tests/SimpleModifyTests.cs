@@ -12,9 +12,9 @@ namespace USB_Security.Tests
         public void Editor_AllowAndAccessEdits_ReachTheAllowList_AndSaveWritesBothStores()
         {
             SaveAllowList(Allowed(Mouse, "FullAccess"), Allowed(StickDisk, "ReadOnly"));
+            Start();
 
             using (MessageBoxes boxes = new MessageBoxes { Yes = true })
-            using (new MainForm())
             using (F_SimpleModify editor = new F_SimpleModify())
             {
                 editor.Show();

@@ -11,8 +11,9 @@ namespace USB_Security.Tests
         [Fact]
         public void Wizard_RegistersTheAttachedDevices_ThenOnlyANewOne_AndSavesBothStores()
         {
+            Start();
+
             using (MessageBoxes boxes = new MessageBoxes())
-            using (new MainForm())
             using (F_SimpleRegist wizard = new F_SimpleRegist())
             {
                 wizard.Show();
@@ -40,12 +41,38 @@ namespace USB_Security.Tests
         }
 
         [Fact]
+        public void AddStep_ReadOnlyChosenInTheAccessCell_StaysReadOnlyAfterAllow()
+        {
+            SaveAllowList(Allowed(Mouse, "FullAccess"), Allowed(StickUsb, "FullAccess"), Allowed(StickDisk, "FullAccess"));
+            Start();
+
+            using (new MessageBoxes())
+            using (F_SimpleRegist wizard = new F_SimpleRegist())
+            {
+                wizard.Show();
+                Button next = Find<Button>(wizard, "Btn_Next");
+                Plug(NewStick, "Samsung Flash Drive");
+                next.PerformClick();
+                DataGridViewRow row = Find<DataGridView>(wizard, "DGV_Device").Rows[0];
+
+                row.Cells["DGV_Device_Access"].Value = "ReadOnly";
+                next.PerformClick();
+                Assert.True(Pump(() => true.Equals(row.Cells["DGV_Device_Allow"].Value)));
+                Pump(() => false, 500);
+
+                Assert.Equal("ReadOnly", wizard.up.AllowList.Single(d => d.DeviceID == NewStick).Access);
+                Assert.Contains(NewStick, wizard.lst_ReadOnlyId);
+                Assert.Equal("ReadOnly", row.Cells["DGV_Device_Access"].Value);
+            }
+        }
+
+        [Fact]
         public void AddStep_WithNoNewDevice_SaysSoAndStays()
         {
             SaveAllowList(Allowed(Mouse, "FullAccess"), Allowed(StickUsb, "FullAccess"), Allowed(StickDisk, "FullAccess"));
+            Start();
 
             using (MessageBoxes boxes = new MessageBoxes())
-            using (new MainForm())
             using (F_SimpleRegist wizard = new F_SimpleRegist())
             {
                 wizard.Show();

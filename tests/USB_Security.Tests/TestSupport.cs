@@ -16,7 +16,7 @@ namespace USB_Security.Tests
     /// Each test starts in a fresh working folder, as the program does on a new machine, with its own copy of the
     /// sample device file that the stand-ins read.
     /// </summary>
-    public abstract class ProgramTest
+    public abstract class ProgramTest : IDisposable
     {
         protected const string Mouse = @"USB\VID_046D&PID_C077\5&2A1B3C4D&0&1";
         protected const string StickUsb = @"USB\VID_0781&PID_5581\4C530001231115117435";
@@ -25,6 +25,7 @@ namespace USB_Security.Tests
 
         protected readonly string dir;
         protected readonly string deviceFile;
+        private readonly List<MainForm> started = new List<MainForm>();
 
         protected ProgramTest()
         {
@@ -38,6 +39,24 @@ namespace USB_Security.Tests
             deviceFile = Path.Combine(dir, "devices.txt");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices.txt"), deviceFile);
             Environment.SetEnvironmentVariable("STUB_DEVICE_FILE", deviceFile);
+        }
+
+        /// <summary>Starts the program's main window, whose monitor is stopped when the test ends.</summary>
+        protected MainForm Start()
+        {
+            MainForm form = new MainForm();
+            started.Add(form);
+            return form;
+        }
+
+        public void Dispose()
+        {
+            foreach (MainForm form in started)
+            {
+                form.mtpMonitor.StopWatching();
+                form.mtpMonitor.deletionWatcher.Stop();
+                form.Dispose();
+            }
         }
 
         protected void Plug(string deviceId, string name)
@@ -79,7 +98,7 @@ namespace USB_Security.Tests
         }
 
         /// <summary>Runs the message loop until the condition holds or the time is up.</summary>
-        protected static bool Pump(Func<bool> until, int milliseconds = 10000)
+        internal static bool Pump(Func<bool> until, int milliseconds = 10000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
             while (!until() && DateTime.Now < end)
@@ -119,8 +138,10 @@ namespace USB_Security.Tests
             timer.Start();
         }
 
+        /// <summary>Waits until the boxes answered are gone, so that none is left to the next test.</summary>
         public void Dispose()
         {
+            ProgramTest.Pump(() => !Application.OpenForms.Cast<Form>().Any(answered.Contains), 5000);
             timer.Dispose();
         }
     }
