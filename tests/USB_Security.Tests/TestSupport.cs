@@ -125,7 +125,10 @@ namespace USB_Security.Tests
         {
             timer.Tick += delegate
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated).ToList())
+                List<Form> open;
+                try { open = Application.OpenForms.Cast<Form>().ToList(); }
+                catch (InvalidOperationException) { return; } // another thread opened a form meanwhile: next tick
+                foreach (Form box in open.Where(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated))
                 {
                     if (!answered.Add(box))
                         continue;
