@@ -121,7 +121,7 @@ namespace System.Management
                     var disk = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
                     {
                         { "Index", (uint)index }, { "DeviceID", "\\\\.\\PHYSICALDRIVE" + index }, { "PNPDeviceID", disks[i][0] },
-                        { "Model", disks[i][1] }, { "InterfaceType", "USB" },
+                        { "Model", disks[i][1] },
                     };
                     found.Add(Select(disk, columns));
                 }
