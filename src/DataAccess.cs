@@ -175,6 +175,8 @@ namespace USB_Security
                             {
                                 foreach (KeyValuePair<string, object> kvp in trArgs.dicParam) cmd.Parameters.Add(new SQLiteParameter(kvp.Key, kvp.Value));
                             }
+                            if (trArgs.list_sqliteParameters != null)
+                                for (int i = 0; i < trArgs.list_sqliteParameters.Count; i++) cmd.Parameters.Add(trArgs.list_sqliteParameters[i]);
                             SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd);
 
                             adapter.Fill(dt);

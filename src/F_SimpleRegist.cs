@@ -617,11 +617,11 @@ namespace USB_Security
             for (int i = 0; i < lst_whiteDeviceId.Count; i++)
             {
                 // The second pass runs over the whole whitelist, not only the rows above, so every
-                // allowed device is enabled again on each call. Storage entries are set with
-                // FullAccess whatever their Access value.
+                // allowed device is enabled again on each call. Storage entries are set read-only
+                // when they are in lst_ReadOnlyId, and writable otherwise.
                 if (lst_whiteDeviceId[i].StartsWith("USBSTOR\\")) // USB 저장 장치(UMS)일 경우
                 {
-                    DeviceInfo_ReadOnly.SetDiskReadOnlyIfExist(lst_whiteDeviceId[i], DeviceInfo_ReadOnly.AccessOption.FullAccess);
+                    DeviceInfo_ReadOnly.SetDiskReadOnlyIfExist(lst_whiteDeviceId[i], lst_ReadOnlyId.Contains(lst_whiteDeviceId[i]) ? DeviceInfo_ReadOnly.AccessOption.ReadOnly : DeviceInfo_ReadOnly.AccessOption.FullAccess);
                 }
                 //DeviceEnabled 변경
                 DeviceManager.SetDeviceEnabled(lst_whiteDeviceId[i], true);

@@ -378,10 +378,6 @@ CREATE UNIQUE INDEX UsbDevice_DeviceID_IDX ON UsbDevice (DeviceID);
                 // The current log folder travels inside the exported policy so that the JSON file
                 // carries it alongside the allow list.
                 _up.logFilePath = G.usbSecuritySetting.logFilePath;
-                // The JSON file is written before the database is touched. If the database step
-                // fails afterwards, the file already holds the new list while the table keeps the
-                // old one.
-                Common.SavePolicy(saveJsonPath, _up);
 
                 Queue<TrArgs> qTrargs = new Queue<TrArgs>();
 
@@ -397,6 +393,11 @@ CREATE UNIQUE INDEX UsbDevice_DeviceID_IDX ON UsbDevice (DeviceID);
                     _up.AllowList[i].udId = i;
                     qTrargs.Enqueue(_up.AllowList[i].GetInsertTr());
                 }
+
+                // The JSON file is written after the renumbering and before the database is
+                // touched. If the database step fails afterwards, the file already holds the new
+                // list while the table keeps the old one.
+                Common.SavePolicy(saveJsonPath, _up);
 
                 if (Common.ExecuteQuery(qTrargs))
                 {

@@ -75,7 +75,7 @@ namespace USB_Security.Library
                         var DeviceId = (string)drive["DeviceID"];
 
                         // DeviceID → PNPDeviceID 얻기
-                        string pnpQuery = "ASSOCIATORS OF {Win32_DiskDrive.DeviceID='" + DeviceId + "'} WHERE AssocClass=Win32_PnPEntity";
+                        string pnpQuery = "ASSOCIATORS OF {Win32_DiskDrive.DeviceID='" + DeviceId.Replace("\\", "\\\\") + "'} WHERE ResultClass=Win32_PnPEntity";
                         using (var pnpSearcher = new ManagementObjectSearcher(pnpQuery))
                         {
                             foreach (ManagementObject pnp in pnpSearcher.Get())
@@ -147,11 +147,11 @@ namespace USB_Security.Library
 
         private static bool SetDiskReadOnly(int diskIndex, bool isReadOnly)
         {
+            string tempScript = null;
             try
             {
-                // The script file is deleted only after diskpart exits normally. If an exception
-                // is thrown, it stays in the temp folder.
-                string tempScript = Path.GetTempFileName();
+                // The script file is deleted in the finally block, also when an exception is thrown.
+                tempScript = Path.GetTempFileName();
                 File.WriteAllText(tempScript,
                     $"select disk {diskIndex}\n" +
                     (isReadOnly ? "attributes disk set readonly\n" : "attributes disk clear readonly\n") +
@@ -170,7 +170,6 @@ namespace USB_Security.Library
                 using (var process = Process.Start(psi))
                 {
                     process.WaitForExit();
-                    File.Delete(tempScript);
                     // diskpart's exit code 0 is treated as success.
                     return process.ExitCode == 0;
                 }
@@ -179,6 +178,11 @@ namespace USB_Security.Library
             {
                 Console.WriteLine("오류: " + ex.Message);
                 return false;
+            }
+            finally
+            {
+                if (tempScript != null)
+                    File.Delete(tempScript);
             }
         }
         public enum AccessOption

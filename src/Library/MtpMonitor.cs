@@ -100,16 +100,17 @@ namespace USB_Security.Library
                 dr["Access"] = "None";
             }
 
-            // The row is added from the worker thread, and only the grid refresh is marshalled to
-            // the UI thread.
-            _dt_New.Rows.Add(dr);
+            // The row is added and the grid refreshed on the UI thread.
             if (_DgvNew.InvokeRequired)
             {
                 _DgvNew.BeginInvoke(new Action(() =>
                 {
+                    _dt_New.Rows.Add(dr);
                     _DgvNew.Refresh();
                 }));
             }
+            else
+                _dt_New.Rows.Add(dr);
 
             // A name containing MTP or PTP gets a warning icon. Every other USB device gets an
             // information message.
@@ -128,26 +129,32 @@ namespace USB_Security.Library
             if (!deviceId.StartsWith("USB") && !deviceId.StartsWith("USBSTOR"))
                 return;
 
-            // Only the first row with an equal DeviceID is removed, because of the break.
-            for (int i = 0; i < _dt_New.Rows.Count; i++)
+            // Only the first row with an equal DeviceID is removed, because of the break. The
+            // row is removed and the grid refreshed on the UI thread.
+            Action removeRow = () =>
             {
-                string val = _dt_New.Rows[i]["DeviceID"].ToString();
-                if(val == deviceId)
+                for (int i = 0; i < _dt_New.Rows.Count; i++)
                 {
-                    _dt_New.Rows.Remove(_dt_New.Rows[i]);
-                    // Refresh is called here without Invoke, even though this handler runs on a
-                    // WMI thread.
-                    _DgvNew.Refresh();
+                    string val = _dt_New.Rows[i]["DeviceID"].ToString();
+                    if(val == deviceId)
+                    {
+                        _dt_New.Rows.Remove(_dt_New.Rows[i]);
+                        _DgvNew.Refresh();
 
-                    break;
+                        break;
+                    }
                 }
-            }
+            };
+            if (_DgvNew.InvokeRequired)
+                _DgvNew.BeginInvoke(removeRow);
+            else
+                removeRow();
 
             MessageBox.Show("장치 연결 해제됨!\n\n" + name, "알림", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         /// <summary>
-        /// Only the creation watcher is stopped. deletionWatcher keeps running.
+        /// Both watchers are stopped, so StartWatching subscribes again.
         /// </summary>
         public void StopWatching()
         {
@@ -156,6 +163,11 @@ namespace USB_Security.Library
             watcher?.Stop();
             watcher?.Dispose();
             watcher = null;
+            if (deletionWatcher != null)
+                deletionWatcher.EventArrived -= new EventArrivedEventHandler(OnDeviceRemoved);
+            deletionWatcher?.Stop();
+            deletionWatcher?.Dispose();
+            deletionWatcher = null;
         }
     }
 }

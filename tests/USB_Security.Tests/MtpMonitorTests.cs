@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -17,6 +19,9 @@ namespace USB_Security.Tests
             {
                 MainForm form = Start();
                 form.Show();
+                List<Thread> changedOn = new List<Thread>();
+                form.dt_New.RowChanged += (s, e) => changedOn.Add(Thread.CurrentThread);
+                form.dt_New.RowDeleted += (s, e) => changedOn.Add(Thread.CurrentThread);
                 Plug(NewStick, "Samsung Flash Drive");
                 Plug(other, "USB Input Device");
 
@@ -29,6 +34,7 @@ namespace USB_Security.Tests
                 Assert.True(Pump(() => form.dt_New.Rows.Count == 1));
                 Assert.Equal(new[] { other }, DeviceIds(form.dt_New));
                 Assert.True(Pump(() => boxes.Texts.Contains("장치 연결 해제됨!\n\nSamsung Flash Drive")));
+                Assert.All(changedOn, thread => Assert.Same(Thread.CurrentThread, thread));
             }
         }
     }

@@ -41,9 +41,9 @@ namespace USB_Security.Tests
         }
 
         [Fact]
-        public void AddStep_ReadOnlyChosenInTheAccessCell_StaysReadOnlyAfterAllow()
+        public void AddStep_ReadOnlyChosenInTheAccessCell_StaysReadOnlyAfterAllow_AsDoesAStoredReadOnlyDisk()
         {
-            SaveAllowList(Allowed(Mouse, "FullAccess"), Allowed(StickUsb, "FullAccess"), Allowed(StickDisk, "FullAccess"));
+            SaveAllowList(Allowed(Mouse, "FullAccess"), Allowed(StickUsb, "FullAccess"), Allowed(StickDisk, "ReadOnly"));
             Start();
 
             using (new MessageBoxes())
@@ -63,6 +63,7 @@ namespace USB_Security.Tests
                 Assert.Equal("ReadOnly", wizard.up.AllowList.Single(d => d.DeviceID == NewStick).Access);
                 Assert.Contains(NewStick, wizard.lst_ReadOnlyId);
                 Assert.Equal("ReadOnly", row.Cells["DGV_Device_Access"].Value);
+                Assert.Equal("readonly", Device(StickDisk)[3]);
             }
         }
 

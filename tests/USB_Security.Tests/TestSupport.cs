@@ -54,7 +54,6 @@ namespace USB_Security.Tests
             foreach (MainForm form in started)
             {
                 form.mtpMonitor.StopWatching();
-                form.mtpMonitor.deletionWatcher.Stop();
                 form.Dispose();
             }
         }
