@@ -126,7 +126,7 @@ namespace USB_Security.Library
         private static extern bool SetupDiDestroyDeviceInfoList(IntPtr DeviceInfoSet);
 
         /// <summary>
-        /// 장치 인스턴스 ID를 가져옵니다. (예: UBSTOR\Disk&Ven_Generic&Prod_Flash_Disk&Rev_8.07\070209114007141866&0)
+        /// 장치 인스턴스 ID를 가져옵니다. (예: USBSTOR\Disk&Ven_Generic&Prod_Flash_Disk&Rev_8.07\070209114007141866&0)
         /// </summary>
         /// <param name="DeviceInfoSet">장치 정보 집합 핸들</param>
         /// <param name="DeviceInfoData">장치 정보</param>

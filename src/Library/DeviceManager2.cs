@@ -44,7 +44,7 @@ namespace USB_Security.Library
             public int HwProfile;
         }
 
-        // DeviceMap API 함수 선언
+        // Setup API 함수 선언
         [DllImport("setupapi.dll", CharSet = CharSet.Auto, SetLastError = true)]
         private static extern bool SetupDiCallClassInstaller(
             uint InstallFunction,
@@ -74,8 +74,7 @@ namespace USB_Security.Library
         {
             SP_PROPCHANGE_PARAMS propChangeParams = new SP_PROPCHANGE_PARAMS();
             propChangeParams.ClassInstallHeader.cbSize = Marshal.SizeOf(typeof(SP_CLASSINSTALL_HEADER));
-            // 0x12 is the same value as DIF_PROPERTYCHANGE. The two must stay in sync.
-            propChangeParams.ClassInstallHeader.InstallFunction = 0x12;
+            propChangeParams.ClassInstallHeader.InstallFunction = (int)DIF_PROPERTYCHANGE;
             propChangeParams.StateChange = DICS_ENABLE;
             propChangeParams.Scope = DICS_FLAG_GLOBAL;
             propChangeParams.HwProfile = 0;
