@@ -24,7 +24,7 @@ namespace USB_Security.Library
             }
 
             // Any option other than ReadOnly, meaning FullAccess, clears the read-only attribute.
-            bool isReadOnly = accessOption == AccessOption.ReadOnly ? true : false;
+            bool isReadOnly = accessOption == AccessOption.ReadOnly;
             bool success = SetDiskReadOnly(diskIndex, isReadOnly);
 
             if (success)
@@ -71,7 +71,6 @@ namespace USB_Security.Library
                 {
                     foreach (ManagementObject drive in searcher.Get())
                     {
-                        ManagementPath path = drive.Path;
                         var DeviceId = (string)drive["DeviceID"];
 
                         // DeviceID → PNPDeviceID 얻기

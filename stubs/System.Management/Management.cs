@@ -53,18 +53,6 @@ namespace System.Management
         internal ManagementObject(Dictionary<string, object> properties) : base(properties)
         {
         }
-
-        public ManagementPath Path
-        {
-            get { return new ManagementPath(); }
-        }
-    }
-
-    public class ManagementPath
-    {
-        internal ManagementPath()
-        {
-        }
     }
 
     public class ManagementObjectCollection : IEnumerable, IDisposable
