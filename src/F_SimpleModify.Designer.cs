@@ -99,7 +99,7 @@ namespace USB_Security
             this.DGV_DeviceEdit.Size = new System.Drawing.Size(1024, 872);
             this.DGV_DeviceEdit.TabIndex = 11;
             this.DGV_DeviceEdit.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.DGV_DeviceEdit_CellValueChanged);
-            this.DGV_DeviceEdit.CurrentCellDirtyStateChanged += new System.EventHandler(this.DGV_Device_CurrentCellDirtyStateChanged);
+            this.DGV_DeviceEdit.CurrentCellDirtyStateChanged += new System.EventHandler(this.DGV_DeviceEdit_CurrentCellDirtyStateChanged);
             // 
             // DGV_DeviceEdit_Name
             // 

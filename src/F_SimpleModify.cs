@@ -60,7 +60,7 @@ namespace USB_Security
                 string curName = curRow.Cells["DGV_DeviceEdit_Name"].Value == null ? "" : curRow.Cells["DGV_DeviceEdit_Name"].Value.ToString();
                 string curVid = curRow.Cells["DGV_DeviceEdit_VID"].Value == null ? "" : curRow.Cells["DGV_DeviceEdit_VID"].Value.ToString();
                 string curPid = curRow.Cells["DGV_DeviceEdit_PID"].Value == null ? "" : curRow.Cells["DGV_DeviceEdit_PID"].Value.ToString();
-                string curSerial = curRow.Cells["DGV_DeviceEdit_SERIAL"].Value == null ? "" : curRow.Cells["DGV_DeviceEdit_SERIAL"].Value.ToString();
+                string curSerial = curRow.Cells["DGV_DeviceEdit_Serial"].Value == null ? "" : curRow.Cells["DGV_DeviceEdit_Serial"].Value.ToString();
                 string curAccess = curRow.Cells["DGV_DeviceEdit_Access"].Value == null ? "" : curRow.Cells["DGV_DeviceEdit_Access"].Value.ToString();
                 string curAllow = curRow.Cells["DGV_DeviceEdit_Allow"].Value == null ? "" : curRow.Cells["DGV_DeviceEdit_Allow"].Value.ToString();
                 string DeviceID = curRow.Cells["DGV_DeviceEdit_DeviceID"].Value == null ? "" : curRow.Cells["DGV_DeviceEdit_DeviceID"].Value.ToString();
@@ -198,7 +198,7 @@ namespace USB_Security
         /// Commits check box and combo box edits at once, so CellValueChanged fires on each click
         /// instead of only when the cell loses focus.
         /// </summary>
-        private void DGV_Device_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+        private void DGV_DeviceEdit_CurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
             DataGridView grid = sender as DataGridView;
             if (grid.IsCurrentCellDirty)
