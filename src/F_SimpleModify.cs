@@ -93,7 +93,7 @@ namespace USB_Security
                             newDevice.VID = curVid;
                             newDevice.PID = curPid;
                             newDevice.Serial = curSerial;
-                            newDevice.Access = curAccess;
+                            newDevice.Access = lst_ReadOnlyId.Contains(DeviceID) ? "ReadOnly" : "FullAccess";
                             newDevice.GroupName = groupName;
 
                             // This removes any older entry with the same DeviceID, so up.AllowList

@@ -25,6 +25,8 @@ namespace USB_Security.Tests
                 Assert.True(Pump(() => (string)mouse.Cells["DGV_DeviceEdit_Access"].Value == "None"));
                 Assert.DoesNotContain(editor.up.AllowList, d => d.DeviceID == Mouse);
                 mouse.Cells["DGV_DeviceEdit_Allow"].Value = true;
+                Find<Button>(editor, "Btn_SaveAll_Edit").PerformClick();
+                Assert.Equal("FullAccess", Common.LoadPolicy(Path.Combine(dir, "Settings", "usbAllow.json")).AllowList.Single(d => d.DeviceID == Mouse).Access);
                 Assert.True(Pump(() => (string)mouse.Cells["DGV_DeviceEdit_Access"].Value == "FullAccess"));
                 Assert.Equal("FullAccess", editor.up.AllowList.Single(d => d.DeviceID == Mouse).Access);
 
