@@ -96,7 +96,9 @@ int SetupDiCallClassInstaller(uint32_t installFunction, void *deviceInfoSet, SP_
     const char *id = set->ids[deviceInfoData->DevInst];
     char *text = read_file();
     if (!text) return 0;
-    FILE *f = fopen(device_file(), "wb");
+    char tmp[4096];
+    snprintf(tmp, sizeof tmp, "%s.tmp", device_file());
+    FILE *f = fopen(tmp, "wb");
     if (!f) { free(text); return 0; }
     for (char *line = text, *next; line && *line; line = next)
     {
@@ -114,7 +116,7 @@ int SetupDiCallClassInstaller(uint32_t installFunction, void *deviceInfoSet, SP_
     }
     fclose(f);
     free(text);
-    return 1;
+    return rename(tmp, device_file()) == 0;
 }
 
 int SetupDiDestroyDeviceInfoList(void *deviceInfoSet)
